@@ -1,5 +1,4 @@
 using UnityEngine;
-using UnityEngine.UI;
 
 public class generations_contenet : MonoBehaviour {
 	private int key_id;

@@ -20,7 +20,7 @@ public class select_map : MonoBehaviour
 	
 	void Start ()
 	{
-		AdmobAd.Instance().LoadBannerAd(AdmobAd.BannerAdType.SmartBanner, AdmobAd.AdLayout.Bottom);
+		AdmobAd.Instance().LoadBannerAd(AdmobAd.BannerAdType.SMART_BANNER, AdmobAd.AdLayout.BOTTOM_CENTER);
 		AdmobAd.Instance().ShowBannerAd();
 		AdmobAd.Instance().LoadInterstitialAd(false);
 		button.fontSize = Screen.width/30;
