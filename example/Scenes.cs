@@ -7,11 +7,6 @@ using UnityEngine;
 
 public static class Scenes
 {
-	// The nickname server that sendnike posts to; by default the stand-in on this machine.
-	public static string NickServerUrl () {
-		return Environment.GetEnvironmentVariable("NICKSERVER_URL") ?? "http://127.0.0.1:8765/sendnick.php";
-	}
-
 	public static void Register () {
 		Engine.scenes["menu"] = Menu;
 		Engine.scenes["select_map"] = () => Fill(new GameObject("select_map").AddComponent<select_map>());
@@ -30,7 +25,8 @@ public static class Scenes
 		Fill(m);
 		sendnike nick = go.AddComponent<sendnike>();
 		Fill(nick);
-		nick.urlsendnick = NickServerUrl();
+		// The nickname server; by default the stand-in on this machine.
+		nick.urlsendnick = Environment.GetEnvironmentVariable("NICKSERVER_URL") ?? "http://127.0.0.1:8765/sendnick.php";
 	}
 
 	static void Map (int map) {
@@ -92,23 +88,14 @@ public static class Scenes
 		sail.drag = 0.5f;
 		pirates.AddComponent<move_pirates>();
 		content.pirates = Prefab(pirates);
-		GameObject coin = Box("coin", "coin", new Vector3(1, 2, 1));
-		coin.AddComponent<coin>();
-		content.coin = Prefab(coin);
-		GameObject magnet = Box("magnet", "Untagged", new Vector3(1.5f, 2, 1.5f));
-		magnet.AddComponent<add_magnet>();
-		content.magnet = Prefab(magnet);
+		content.coin = Pickup<coin>("coin", "coin", new Vector3(1, 2, 1));
+		content.magnet = Pickup<add_magnet>("magnet", "Untagged", new Vector3(1.5f, 2, 1.5f));
+		content.key = Pickup<add_key>("key", "key", new Vector3(1.5f, 2, 1.5f));
+		content.calm = Pickup<add_calm>("calm", "calm", new Vector3(1.5f, 2, 1.5f));
+		content.anchor = Pickup<anchor>("anchor", "anchor", new Vector3(1.5f, 2, 1.5f));
 		GameObject effect = new GameObject("anchor_effect");
 		effect.AddComponent<destroy>().timer_dest = 1;
-		GameObject anchor = Box("anchor", "anchor", new Vector3(1.5f, 2, 1.5f));
-		anchor.AddComponent<anchor>().effect_desroy = Prefab(effect);
-		content.anchor = Prefab(anchor);
-		GameObject key = Box("key", "key", new Vector3(1.5f, 2, 1.5f));
-		key.AddComponent<add_key>();
-		content.key = Prefab(key);
-		GameObject calm = Box("calm", "calm", new Vector3(1.5f, 2, 1.5f));
-		calm.AddComponent<add_calm>();
-		content.calm = Prefab(calm);
+		content.anchor.GetComponent<anchor>().effect_desroy = Prefab(effect);
 
 		gener_map tiles = generator.AddComponent<gener_map>();
 		tiles.map = new Transform[3];
@@ -133,6 +120,12 @@ public static class Scenes
 			Child(Box(name, "crashed", size), dock, offset);
 		}
 		return Prefab(dock);
+	}
+
+	static GameObject Pickup<T> (string name, string tag, Vector3 size) where T : MonoBehaviour, new() {
+		GameObject go = Box(name, tag, size);
+		go.AddComponent<T>();
+		return Prefab(go);
 	}
 
 	static GameObject Box (string name, string tag, Vector3 size) {

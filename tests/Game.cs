@@ -42,6 +42,14 @@ public class Game
 		return g;
 	}
 
+	// A race with nothing on the track and no wind, for a test that places its own objects.
+	public static Game EmptyRace (string prefs = "") {
+		Game g = Race(prefs);
+		g.ClearTrack();
+		g.Wind(1, 0);
+		return g;
+	}
+
 	public ShipController Ship {
 		get { return Engine.objects.Select(o => o.GetComponent<ShipController>()).First(c => c != null && c.gameObject.activeInHierarchy); }
 	}

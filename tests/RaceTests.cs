@@ -30,9 +30,7 @@ public class RaceTests
 
 	[Fact]
 	public void R2_keys_wheel_and_tilt_steer_within_the_track_and_the_heading_eases_back () {
-		Game g = Game.Race("id_ship=1 buy_ship_1=1 upgrades_control_1=5");
-		g.ClearTrack();
-		g.Wind(1, 0);
+		Game g = Game.EmptyRace("id_ship=1 buy_ship_1=1 upgrades_control_1=5");
 		g.Do("wait 2");
 		g.Do("key d 1");
 		Assert.True(g.Ship.transform.position.x > 0.5f);
@@ -44,11 +42,8 @@ public class RaceTests
 		g.Do("hold 150 600 2");
 		Assert.True(g.Ship.transform.position.x < 4);
 
-		g = Game.Race("control=1");
-		Assert.DoesNotContain("wheel_right", g.screen);
-		g.ClearTrack();
-		g.Wind(1, 0);
-		g.Do("wait 2");
+		g = Game.EmptyRace("control=1");
+		Assert.DoesNotContain("wheel_right", g.Do("wait 2"));
 		g.Do("tilt -0.5");
 		g.Do("wait 1.5");
 		Assert.True(g.Ship.transform.position.x < -0.5f);
@@ -56,8 +51,7 @@ public class RaceTests
 
 	[Fact]
 	public void R3_wind_pushes_the_ship_its_way_with_its_force () {
-		Game g = Game.Race();
-		g.ClearTrack();
+		Game g = Game.EmptyRace();
 		g.Wind(2, 11);
 		g.Do("wait 2");
 		Assert.Contains("strelka_kompas[1]", g.screen);
@@ -74,9 +68,7 @@ public class RaceTests
 
 	[Fact]
 	public void R4_anchor_slows_the_ship_for_3_and_a_half_upgrade_seconds () {
-		Game g = Game.Race("anchor=1 upgrades_anchor_0=2");
-		g.ClearTrack();
-		g.Wind(1, 0);
+		Game g = Game.EmptyRace("anchor=1 upgrades_anchor_0=2");
 		int before = Game.SpeedOn(g.Do("wait 3"));
 		g.Do("click 637 650");
 		g.Do("wait 3.9");
@@ -107,9 +99,7 @@ public class RaceTests
 
 	[Fact]
 	public void R6_magnet_pulls_a_coin_in_for_5_s () {
-		Game g = Game.Race("magnet=1");
-		g.ClearTrack();
-		g.Wind(1, 0);
+		Game g = Game.EmptyRace("magnet=1");
 		g.Do("click 748 650");
 		g.Do("wait 0.1");
 		Assert.Equal(0, Game.Int("magnet"));
@@ -123,9 +113,7 @@ public class RaceTests
 
 	[Fact]
 	public void R7_pickups_add_one_each_and_a_bonus_left_goes_away () {
-		Game g = Game.Race();
-		g.ClearTrack();
-		g.Wind(1, 0);
+		Game g = Game.EmptyRace();
 		generations_contenet t = g.Track;
 		g.Put(t.coin, 0, 10);
 		g.Put(t.key, 0, 14);
@@ -184,18 +172,14 @@ public class RaceTests
 
 	[Fact]
 	public void R9_bridge_opens_with_a_key_and_stops_the_ship_without () {
-		Game g = Game.Race("key=1");
-		g.ClearTrack();
-		g.Wind(1, 0);
+		Game g = Game.EmptyRace("key=1");
 		float z = g.Put(g.Track.bridge[0], 0, 40).transform.position.z;
 		g.Do("wait 5");
 		Assert.Equal(0, Game.Int("key"));
 		Assert.False(Game.Get<bool>(g.Ship, "crashed"));
 		Assert.True(g.Ship.transform.position.z > z + 5);
 
-		g = Game.Race();
-		g.ClearTrack();
-		g.Wind(1, 0);
+		g = Game.EmptyRace();
 		z = g.Put(g.Track.bridge[0], 0, 40).transform.position.z;
 		g.Do("wait 5");
 		Assert.True(Game.Get<bool>(g.Ship, "crashed"));
@@ -204,9 +188,7 @@ public class RaceTests
 
 	[Fact]
 	public void R10_pirates_sail_at_the_ship_and_end_the_run () {
-		Game g = Game.Race();
-		g.ClearTrack();
-		g.Wind(1, 0);
+		Game g = Game.EmptyRace();
 		GameObject pirates = g.Put(g.Track.pirates, 0, 60);
 		float z = pirates.transform.position.z;
 		g.Do("wait 1");
@@ -218,9 +200,7 @@ public class RaceTests
 
 	[Fact]
 	public void R11_crash_stops_the_ship_and_shows_the_results_and_the_record () {
-		Game g = Game.Race("player_coin=10 record_distance_1=5");
-		g.ClearTrack();
-		g.Wind(1, 0);
+		Game g = Game.EmptyRace("player_coin=10 record_distance_1=5");
 		g.Put(g.Track.coin, 0, 8);
 		g.Put(g.Track.dock_4[0], 2.5f, 40);
 		for (int i = 0; i < 20 && !Game.Get<bool>(g.Ship, "crashed"); i++) { g.Do("wait 0.25"); }
@@ -236,9 +216,7 @@ public class RaceTests
 		Assert.Equal(Mathf.Round(distance), PlayerPrefs.GetFloat("record_distance_1"));
 		Assert.StartsWith("== menu", g.Click("button", "Menu"));
 
-		g = Game.Race("record_distance_1=9999");
-		g.ClearTrack();
-		g.Wind(1, 0);
+		g = Game.EmptyRace("record_distance_1=9999");
 		g.Put(g.Track.dock_4[0], 2.5f, 30);
 		g.Do("wait 8");
 		Assert.Equal(9999, PlayerPrefs.GetFloat("record_distance_1"));

@@ -43,8 +43,7 @@ namespace UnityEngine
 			foreach (MonoBehaviour b in Behaviours()) { StartOnce(b); }
 			foreach (MonoBehaviour b in Behaviours()) { StartOnce(b); Send(b, "Update"); }
 			foreach (var r in routines.ToArray()) {
-				if (r.Key.destroyed || !r.Key.gameObject.activeInHierarchy) { routines.Remove(r); }
-				else if (!(r.Value.Current is WWW) || ((WWW)r.Value.Current).isDone) { if (!Advance(r.Value)) { routines.Remove(r); } }
+				if (!Live(r.Key) || !Advance(r.Value)) { routines.Remove(r); }
 			}
 			foreach (MonoBehaviour b in Behaviours()) { Send(b, "LateUpdate"); }
 			// As in Unity, OnGUI runs for the input events, then again to draw.
@@ -125,11 +124,11 @@ namespace UnityEngine
 		internal static void StartCoroutine (MonoBehaviour b, IEnumerator routine) {
 			if (Advance(routine)) { routines.Add(new KeyValuePair<MonoBehaviour, IEnumerator>(b, routine)); }
 		}
-		// Runs a routine to its next wait: a WWW that is not done, or a frame. False once it has ended.
+		// Runs a routine on to its next wait for a frame; a WWW it yields is done already. False once it has ended.
 		static bool Advance (IEnumerator routine) {
 			do {
 				if (!routine.MoveNext()) { return false; }
-			} while (routine.Current is WWW && ((WWW)routine.Current).isDone);
+			} while (routine.Current is WWW);
 			return true;
 		}
 
