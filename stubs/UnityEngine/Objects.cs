@@ -54,7 +54,6 @@ namespace UnityEngine
 		}
 		public Rigidbody rigidbody { get { return GetComponent<Rigidbody>(); } }
 		public Animation animation { get { return GetComponent<Animation>(); } }
-		public Collider collider { get { return GetComponent<Collider>(); } }
 	}
 
 	public class Component : Object {
@@ -64,7 +63,6 @@ namespace UnityEngine
 		public T GetComponent<T> () where T : Component { return gameObject.GetComponent<T>(); }
 		public Rigidbody rigidbody { get { return gameObject.rigidbody; } }
 		public Animation animation { get { return gameObject.animation; } }
-		public Collider collider { get { return gameObject.collider; } }
 	}
 
 	public class Transform : Component {
