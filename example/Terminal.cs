@@ -40,7 +40,6 @@ public static class Terminal
 			case "key":
 				Input.keys.Add(word[1]);
 				Frames(Number(word[2]));
-				Input.keys.Remove(word[1]);
 				break;
 			case "tilt":
 				Input.acceleration = new Vector3(Number(word[1]), 0, 0);
@@ -49,7 +48,6 @@ public static class Terminal
 			case "type":
 				GUI.typed = line.Trim().Substring(4).Trim();
 				Frames(0);
-				GUI.typed = null;
 				break;
 			case "wait":
 				Frames(Number(word[1]));
@@ -72,13 +70,18 @@ public static class Terminal
 		GUI.pressBegan = true;
 	}
 
-	// At least one frame; the press began in the first of them only.
+	// At least one frame; the press began in the first of them only. Then, as a person sees the
+	// game a moment later, frames with no input until one is drawn that loaded no new scene.
 	static void Frames (float seconds) {
 		int n = Math.Max(1, (int)Math.Round(seconds / 0.02f));
 		for (int i = 0; i < n; i++) {
 			Engine.Frame();
 			GUI.pressBegan = false;
 		}
+		GUI.press = null;
+		GUI.typed = null;
+		Input.keys.Clear();
+		do { Engine.Frame(); } while (Time.timeSinceLevelLoad == 0);
 	}
 
 	// The scene and its time, every control of the last frame, then the active objects with a

@@ -17,7 +17,7 @@ public class MenuTests
 		Assert.Equal(1, Game.Int("language"));
 		Assert.Contains("Box (492,163,58,72) check", g.screen);
 		Assert.Contains("Box (847,276,42,51) check", g.screen);
-		Assert.Contains("button \"Закрыть\"", g.Do("wait 0.02"));
+		Assert.Contains("button \"Закрыть\"", g.screen);
 		g.Click("button", "Закрыть");
 		Assert.DoesNotContain("options_box", g.screen);
 	}
@@ -32,6 +32,7 @@ public class MenuTests
 		Assert.Equal(1, Game.Int("calm"));
 		Assert.Equal(400, Game.Int("player_coin"));
 		Assert.DoesNotContain("buy_box", g.screen);
+		Assert.Contains("Label (1066,28,128,72) text \"400\"", g.screen);
 
 		g = new Game("player_coin=40");
 		g.Do("click 230 400");

@@ -239,7 +239,8 @@ public class RaceTests
 		g.Do("wait 0.5");
 		Assert.True(g.Ship.transform.position.z > z);
 		g.Do("click 1228 37");
-		Assert.StartsWith("== map_1 t=0.00", g.Click("button", "Restart"));
+		Assert.StartsWith("== map_1 t=0.02", g.Click("button", "Restart"));
+		Assert.DoesNotContain("\"Restart\"", g.screen);
 		Assert.Equal(1, Time.timeScale);
 		g.Do("click 1228 37");
 		Assert.StartsWith("== menu", g.Click("button", "Menu"));
