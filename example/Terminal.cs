@@ -38,8 +38,9 @@ public static class Terminal
 				Frames(Number(word[3]));
 				break;
 			case "key":
+				float seconds = Number(word[2]);
 				Input.keys.Add(word[1]);
-				Frames(Number(word[2]));
+				Frames(seconds);
 				break;
 			case "tilt":
 				Input.acceleration = new Vector3(Number(word[1]), 0, 0);

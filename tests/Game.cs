@@ -21,7 +21,6 @@ public class Game
 		Environment.SetEnvironmentVariable("PLAYERPREFS", file);
 		Console.SetOut(printed);
 		Time.timeScale = 1;
-		Input.keys.Clear();
 		Input.acceleration = Vector3.zero;
 		generations_contenet.key_kol = 0;
 		generations_contenet.sum_objects_bonus = 0;
@@ -31,7 +30,6 @@ public class Game
 	public string Do (string command) { return screen = Terminal.Run(command); }
 	public string Printed { get { return printed.ToString(); } }
 	public static int Int (string key) { return PlayerPrefs.GetInt(key); }
-	public bool Shows (string text) { return screen.Contains(text); }
 
 	// A race on map 1, started from the menu as a person starts it.
 	public static Game Race (string prefs = "") {
