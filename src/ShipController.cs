@@ -278,7 +278,7 @@ public class ShipController : MonoBehaviour {
         distance += (speed_ship / 2) * Time.deltaTime;
 
         // Below 50, maxMovementSpeed grows by 2/(1 + motion upgrade) per second, e.g. 1 per second
-        // at upgrade 1. The anchor step below sets mInput.y again on the same frame.
+        // at upgrade 1. While an anchor is on, the anchor step below sets mInput.y again on the same frame.
         if (speed_ship < 50 && !ancor && !crashed)
         {
             mInput.y = 1;
@@ -336,7 +336,7 @@ public class ShipController : MonoBehaviour {
                 }
             }
         }
-        else
+        else if (ancor)
         {
             mInput.y = 1;
         }

@@ -32,7 +32,8 @@ public class gener_map : MonoBehaviour {
             map[id_map].transform.position = new Vector3(map[id_map].transform.position.x, map[id_map].transform.position.y, point_position);
             point_position += 274.3f;
             id_map += 1;
-            dis *= 2;
+            //Next move one map length on; distance counts 1.5 per unit of travel
+            dis += 274.3f * 1.5f;
             active = false;
         }
     }

@@ -18,7 +18,7 @@ public class magnet : MonoBehaviour
         {
             a = 0;
         }
-        for (int i = 0; i < a; i++)
+        for (int i = 0; i < target.Length; i++)
         {
             if (target[i] != null)
             {
@@ -33,7 +33,7 @@ public class magnet : MonoBehaviour
     {
         if(col.tag== "coin" || col.tag == "anchor" || col.tag == "key" || col.tag == "calm")
         {
-            if (a < 20)
+            if (a < 20 && target[a] == null)
             {
                 target[a] = col.transform;
                 a++;

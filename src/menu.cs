@@ -350,8 +350,9 @@ public class menu : MonoBehaviour {
 				GUI.Label (new Rect (Screen.width/3.5f, Screen.height/8, Screen.width/2.32f, Screen.height/2.4f),buy_upgrades_control + "/5", text_upgrades);
 				GUI.Label (new Rect (Screen.width/3.32f, Screen.height/4, Screen.width/2.5f, Screen.height/2.4f),control_info + price_upgrades[index_purchase-1] + coin_text + string.Empty, text_upgrades);
 			}
-			//покупка проверяет монеты если их хватает то покупка
-			if (GUI.Button (new Rect (Screen.width/3.5f, Screen.height/1.6f, Screen.width/5, Screen.height/10), string.Empty+buy_text, button) && player_coin > price_upgrades[index_purchase-1]) {	
+			//покупка проверяет монеты если их хватает то покупка, пока уровень меньше 5
+			int level = new int[] {buy_upgrades_anchor, buy_upgrades_magnet, buy_upgrades_motion, buy_upgrades_control}[index_purchase-1];
+			if (GUI.Button (new Rect (Screen.width/3.5f, Screen.height/1.6f, Screen.width/5, Screen.height/10), string.Empty+buy_text, button) && player_coin >= price_upgrades[index_purchase-1] && level < 5) {	
 				
 				click.Play ();
 				PlayerPrefs.SetInt ("player_coin", player_coin-price_upgrades[index_purchase-1]);
@@ -466,7 +467,7 @@ public class menu : MonoBehaviour {
 				GUI.Box(new Rect(Screen.width/2.155f,Screen.height/3.5f,Screen.width/14,Screen.height/8.3f),string.Empty, icon_key);
 			}
 			//проверка монет
-			if (GUI.Button (new Rect (Screen.width/3.5f, Screen.height/1.6f, Screen.width/5, Screen.height/10), string.Empty+buy_text, button) && player_coin > price_shop[index_purchase-1]) {	
+			if (GUI.Button (new Rect (Screen.width/3.5f, Screen.height/1.6f, Screen.width/5, Screen.height/10), string.Empty+buy_text, button) && player_coin >= price_shop[index_purchase-1]) {	
 				
 				click.Play ();
 				buyB = false;
@@ -592,7 +593,7 @@ public class menu : MonoBehaviour {
 			//информация о покупке и сумма
 			GUI.Label (new Rect (Screen.width/3.32f, Screen.height/5, Screen.width/2.5f, Screen.height/2.4f),string.Empty + buy_a_ship_for + price_ship[id_ship-1] + coin_text, text_upgrades);
 			//проверяем монеты если их хватает афигели кореблю изменить состояния
-			if (GUI.Button (new Rect (Screen.width/3.5f, Screen.height/1.6f, Screen.width/5, Screen.height/10), string.Empty+buy_text, button) && player_coin > price_ship[id_ship-1]) {	
+			if (GUI.Button (new Rect (Screen.width/3.5f, Screen.height/1.6f, Screen.width/5, Screen.height/10), string.Empty+buy_text, button) && player_coin >= price_ship[id_ship-1]) {	
 				
 				click.Play ();
 				buy_Ship = false;

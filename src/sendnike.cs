@@ -15,7 +15,7 @@ public class sendnike : MonoBehaviour
 		form.AddField ("nick", username);
 		WWW www = new WWW (urlsendnick, form);
 		yield return www;
-		if(!string.IsNullOrEmpty(www.error)){Debug.Log(www.error);}
+		if(!string.IsNullOrEmpty(www.error)){Debug.Log(www.error); modeSend = false;}
 		else
 		{
 			if (www.isDone)
@@ -51,7 +51,12 @@ public class sendnike : MonoBehaviour
 			else
 			{
 				Debug.Log ("error");
+				modeSend = false;
 			}
+		}
+		else
+		{
+			modeSend = false;
 		}
 	}
 	

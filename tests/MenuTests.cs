@@ -66,6 +66,15 @@ public class MenuTests
 		g.Do("click 860 390");
 		Assert.DoesNotContain("\"Buy\"", g.screen);
 		Assert.Equal(5000, Game.Int("player_coin"));
+
+		// Level 5 reached with the window still open: Buy takes nothing more.
+		g = new Game("player_coin=5000 upgrades_control_0=4");
+		g.Do("click 600 40");
+		g.Do("click 860 390");
+		g.Click("button", "Buy");
+		g.Click("button", "Buy");
+		Assert.Equal(5, Game.Int("upgrades_control_0"));
+		Assert.Equal(4750, Game.Int("player_coin"));
 	}
 
 	[Fact]

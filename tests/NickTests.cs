@@ -41,6 +41,7 @@ public class NickTests
 			g.Click("button", "Отправить");
 			Assert.Equal("", PlayerPrefs.GetString("username"));
 			Assert.Contains("log: ", g.Printed);
+			Assert.Contains("nick_box \"Ann\"", g.screen);
 		} finally {
 			server.Close();
 			Environment.SetEnvironmentVariable("NICKSERVER_URL", null);

@@ -104,9 +104,12 @@ public class RaceTests
 		g.Do("wait 0.1");
 		Assert.Equal(0, Game.Int("magnet"));
 		Assert.True(g.Ship.magnet_radius.activeInHierarchy);
+		// The two coins fill the magnet's last slots; both are still pulled in.
+		magnet.a = 18;
 		g.Put(g.Track.coin, 4, 20);
+		g.Put(g.Track.coin, -4, 20);
 		g.Do("wait 3");
-		Assert.Equal(1, Game.Int("player_coin"));
+		Assert.Equal(2, Game.Int("player_coin"));
 		g.Do("wait 2");
 		Assert.False(g.Ship.magnet_radius.activeInHierarchy);
 	}
@@ -168,6 +171,12 @@ public class RaceTests
 		Assert.InRange(g.Ship.transform.position.z, 10, 30);
 		Assert.False(generations_contenet.deactive_generation);
 		Assert.Contains(Engine.objects, o => o.GetComponent<dest_object>() != null && o.transform.position.z == 100);
+
+		// Each further map length of distance moves the next tile on.
+		ShipController.distance = 1300;
+		g.Do("wait 0.1");
+		Assert.Equal(1097.2f, Game.Find("tile_1").transform.position.z, 1);
+		Assert.Equal(1371.5f, Game.Find("tile_2").transform.position.z, 1);
 	}
 
 	[Fact]
