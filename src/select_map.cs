@@ -116,7 +116,7 @@ public class select_map : MonoBehaviour
 		Screen.width/16, Screen.height/8), "", clear_button)) 
 		{
 			click.Play();
-			Application.OpenURL ("http://vk.com/share.php?url="+Address+"&title="+Title+"&description=" + "Steer your ship, collect coins, upgrade or buy a new ship.");
+			Application.OpenURL ("http://vk.com/share.php?url="+Address+"&title="+Title+"&description=" + textT);
 		}
 		
 		//||Twitter||
@@ -124,7 +124,7 @@ public class select_map : MonoBehaviour
 		Screen.width/16, Screen.height/8), "", clear_button)) 
 		{
 			click.Play ();
-			Application.OpenURL ("http://twitter.com/intent/tweet?text=" + WWW.EscapeURL (textT) + "&url=" + WWW.EscapeURL (url) + "&lang=" + WWW.EscapeURL (lang));
+			Application.OpenURL (Address + "?text=" + WWW.EscapeURL (textT) + "&url=" + WWW.EscapeURL (url) + "&lang=" + WWW.EscapeURL (lang));
 		}
 		
 		//||buton map 1||
