@@ -169,7 +169,7 @@ public class ShipController : MonoBehaviour {
     public GameObject magnet_radius;
 
     private float record_distance;
-    public static bool sendRecorf = false;
+    public static bool sendRecord = false;
 
     private string distance_text;
     private string finish_text;
@@ -210,7 +210,7 @@ public class ShipController : MonoBehaviour {
         paused = false;
 
         calculations=false;
-        sendRecorf = false;
+        sendRecord = false;
 
         crashed_timer = 3;
         

@@ -3,7 +3,7 @@ using UnityEngine;
 public class magnet : MonoBehaviour
 {
 
-    public static int a;
+    public static int id_target;
     private Vector3 pos;
     private Transform[] target = new Transform[20];
 	// Use this for initialization
@@ -14,9 +14,9 @@ public class magnet : MonoBehaviour
 	// Update is called once per frame
 	void Update()
     {
-        if (a >= 20)
+        if (id_target >= 20)
         {
-            a = 0;
+            id_target = 0;
         }
         for (int i = 0; i < target.Length; i++)
         {
@@ -33,10 +33,10 @@ public class magnet : MonoBehaviour
     {
         if(col.tag== "coin" || col.tag == "anchor" || col.tag == "key" || col.tag == "calm")
         {
-            if (a < 20 && target[a] == null)
+            if (id_target < 20 && target[id_target] == null)
             {
-                target[a] = col.transform;
-                a++;
+                target[id_target] = col.transform;
+                id_target++;
             }
         }
 

@@ -35,16 +35,16 @@ public class sendnike : MonoBehaviour
 		}
 	}
 
-	void replysendnick(string msg1)
+	void replysendnick(string msg)
 	{
-		if(msg1.Length>1)
+		if(msg.Length>1)
 		{
-			if(msg1[1].ToString()=="0")
+			if(msg[1].ToString()=="0")
 			{
 				modeSend = false;
 				Debug.Log("имя занятое");
 			}
-			else if(msg1[1].ToString()=="1")
+			else if(msg[1].ToString()=="1")
 			{
 				PlayerPrefs.SetString("username", usernameTemp);
 			}
@@ -83,7 +83,7 @@ public class sendnike : MonoBehaviour
 	
 	void ControlString()
 	{
-		bool char_1 = false;
+		bool invalid_char = false;
 		string new_usernameTemp = string.Empty;
 		for(int i=0; i<usernameTemp.Length; i++)
 		{
@@ -94,11 +94,11 @@ public class sendnike : MonoBehaviour
 			}
 			else
 			{
-				char_1 = true;
+				invalid_char = true;
 			}
 		}
 		usernameTemp = new_usernameTemp;
-		if(!char_1)
+		if(!invalid_char)
 		{
 			modeSend = true;
 			StartCoroutine( sendnick (usernameTemp) );

@@ -105,7 +105,7 @@ public class RaceTests
 		Assert.Equal(0, Game.Int("magnet"));
 		Assert.True(g.Ship.magnet_radius.activeInHierarchy);
 		// The two coins fill the magnet's last slots; both are still pulled in.
-		magnet.a = 18;
+		magnet.id_target = 18;
 		g.Put(g.Track.coin, 4, 20);
 		g.Put(g.Track.coin, -4, 20);
 		g.Do("wait 3");
