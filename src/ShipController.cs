@@ -653,7 +653,7 @@ public class ShipController : MonoBehaviour {
         // the bar is drawn with negative height, so it grows upward from Screen.height/1.04.
         if (anchor_load <= 0 && anchor_Timer <= 0)
         {
-            GUI.Box(new Rect(Screen.width / 2.143f, Screen.height / 1.178f, Screen.width / 15.8f, Screen.height/9.1f), "" + status_text, status);
+            GUI.Box(new Rect(Screen.width / 2.143f, Screen.height / 1.178f, Screen.width / 15.8f, Screen.height/9.1f), status_text, status);
         }
         else
         {
@@ -670,7 +670,7 @@ public class ShipController : MonoBehaviour {
         }
         if (calm_load <= 0)
         {
-            GUI.Box(new Rect(Screen.width / 2.623f, Screen.height / 1.178f, Screen.width / 15.8f, Screen.height / 9.1f), "" + status_text, status);
+            GUI.Box(new Rect(Screen.width / 2.623f, Screen.height / 1.178f, Screen.width / 15.8f, Screen.height / 9.1f), status_text, status);
         }
 		
         if (GUI.Button(new Rect(Screen.width / 1.82f, Screen.height / 1.185f, Screen.width / 14, Screen.height / 8.3f), "" + magnet_load, icon_magnet))
@@ -684,7 +684,7 @@ public class ShipController : MonoBehaviour {
 
         if (magnet_load <= 0 && magnet_Timer <= 0)
         {
-            GUI.Box(new Rect(Screen.width / 1.807f, Screen.height / 1.178f, Screen.width / 15.8f, Screen.height / 9.1f), "" + status_text, status);
+            GUI.Box(new Rect(Screen.width / 1.807f, Screen.height / 1.178f, Screen.width / 15.8f, Screen.height / 9.1f), status_text, status);
         }
         else
         {
@@ -745,11 +745,11 @@ public class ShipController : MonoBehaviour {
         if (wind_power == 0)
         {
             text.fontSize = Screen.width / 30;
-            GUI.Box(new Rect(Screen.width / 1.15f, Screen.height / 3.65f, Screen.width / 10, Screen.height / 10), "" + calm_text, text);
+            GUI.Box(new Rect(Screen.width / 1.15f, Screen.height / 3.65f, Screen.width / 10, Screen.height / 10), calm_text, text);
         }
 
         text.fontSize = Screen.width / 50;
-        GUI.Label(new Rect(Screen.width / 1.16f, Screen.height / 3, Screen.width / 10, 100), "" + wind_force_text,text);
+        GUI.Label(new Rect(Screen.width / 1.16f, Screen.height / 3, Screen.width / 10, 100), wind_force_text,text);
 
         //характеристики
 
@@ -785,7 +785,7 @@ public class ShipController : MonoBehaviour {
         if (paused)
         {//прозрачный блэк
             GUI.Box(new Rect(0, 0, Screen.width, Screen.height), "", black_phon);
-            if (GUI.Button(new Rect(Screen.width / 2.5f, (Screen.height / 6), (Screen.width / 5), (Screen.height / 10)), "" + continue_text, button))
+            if (GUI.Button(new Rect(Screen.width / 2.5f, (Screen.height / 6), (Screen.width / 5), (Screen.height / 10)), continue_text, button))
             {
                 AdmobAd.Instance().HideBannerAd();
                 paused = false;
@@ -795,7 +795,7 @@ public class ShipController : MonoBehaviour {
             }
             // timeScale is global and stays set across scene loads, so it is set back to 1 before
             // the map scene reloads and Start resets the run.
-            if (GUI.Button(new Rect(Screen.width / 2.5f, (Screen.height / 3.5f), (Screen.width / 5), (Screen.height / 10)), "" + again_text, button))
+            if (GUI.Button(new Rect(Screen.width / 2.5f, (Screen.height / 3.5f), (Screen.width / 5), (Screen.height / 10)), again_text, button))
             {
             
                 paused = false;
@@ -805,14 +805,14 @@ public class ShipController : MonoBehaviour {
                 Application.LoadLevel("map_"+map);
 
             }
-            if (GUI.Button(new Rect(Screen.width / 2.5f, Screen.height / 2.47f, (Screen.width / 5), (Screen.height / 10)), "" + menu_text, button))
+            if (GUI.Button(new Rect(Screen.width / 2.5f, Screen.height / 2.47f, (Screen.width / 5), (Screen.height / 10)), menu_text, button))
             {
                 paused = false;
                 Time.timeScale = 1;
                 Application.LoadLevel("menu");
 
             }
-            if (GUI.Button(new Rect(Screen.width / 2.5f, Screen.height / 1.9f, (Screen.width / 5), (Screen.height / 10)), "" + more_games_text, button))
+            if (GUI.Button(new Rect(Screen.width / 2.5f, Screen.height / 1.9f, (Screen.width / 5), (Screen.height / 10)), more_games_text, button))
             {
 
                 Application.OpenURL("http://play.google.com/store/apps/developer?id=ExampleStudio");
@@ -824,7 +824,7 @@ public class ShipController : MonoBehaviour {
         if (crashed_timer <= 0)
         {
             GUI.Box(new Rect(0, 0, Screen.width, Screen.height), "", black_phon);
-                GUI.Box(new Rect(Screen.width/3.5f, Screen.height/5, Screen.width/2.32f,Screen.height/2.4f), "" + finish_text, status_box);
+                GUI.Box(new Rect(Screen.width/3.5f, Screen.height/5, Screen.width/2.32f,Screen.height/2.4f), finish_text, status_box);
 
                 text.fontSize = Screen.width / 28;
                 text.normal.textColor = Color.white;
@@ -845,7 +845,7 @@ public class ShipController : MonoBehaviour {
                 }
 
                 text.normal.textColor = Color.white;
-                GUI.Label(new Rect(Screen.width / 3.2f, Screen.height / 2.2f, Screen.width / 2.32f, Screen.height / 2.4f), "" + coin_text, text);
+                GUI.Label(new Rect(Screen.width / 3.2f, Screen.height / 2.2f, Screen.width / 2.32f, Screen.height / 2.4f), coin_text, text);
 
                 text.normal.textColor = Color.yellow;
                 if (PlayerPrefs.GetInt("language") == 0)
@@ -861,11 +861,11 @@ public class ShipController : MonoBehaviour {
                 // drawn in later calls.
                 button.fontSize = Screen.width / 30;
 
-                if (GUI.Button(new Rect(Screen.width / 3.5f, Screen.height / 1.6f, (Screen.width / 5), (Screen.height / 10)), "" + menu_text, button))
+                if (GUI.Button(new Rect(Screen.width / 3.5f, Screen.height / 1.6f, (Screen.width / 5), (Screen.height / 10)), menu_text, button))
                     {
                         Application.LoadLevel("menu");
                     }
-                if (GUI.Button(new Rect(Screen.width / 1.94f, Screen.height / 1.6f, (Screen.width / 5), (Screen.height / 10)), "" + again_text, button))
+                if (GUI.Button(new Rect(Screen.width / 1.94f, Screen.height / 1.6f, (Screen.width / 5), (Screen.height / 10)), again_text, button))
                     {
                         Application.LoadLevel("map_" + map);
                     }

@@ -170,11 +170,11 @@ public class menu : MonoBehaviour {
 				GUI.Box (new Rect (Screen.width/1.73f, Screen.height/4.4f, Screen.width/22, Screen.height/10), string.Empty, check);
 			}
 
-			if (GUI.Button (new Rect (Screen.width/3.2f, Screen.height/2.7f, Screen.width/5.5f, Screen.height/10), string.Empty + control_button_text, button)) {	
+			if (GUI.Button (new Rect (Screen.width/3.2f, Screen.height/2.7f, Screen.width/5.5f, Screen.height/10), control_button_text, button)) {	
 				click.Play ();
 				PlayerPrefs.SetInt ("control", 0);
 			}
-			if (GUI.Button (new Rect (Screen.width/1.965f, Screen.height/2.7f, Screen.width/5.5f, Screen.height/10), string.Empty + accelerometer_text, button)) {	
+			if (GUI.Button (new Rect (Screen.width/1.965f, Screen.height/2.7f, Screen.width/5.5f, Screen.height/10), accelerometer_text, button)) {	
 				click.Play ();
 				PlayerPrefs.SetInt ("control", 1);
 			}
@@ -207,7 +207,7 @@ public class menu : MonoBehaviour {
 			}
 
 			//выбор и определение действия нажатия кнопоки закрытия окна
-			if (GUI.Button (new Rect (Screen.width/2.51f, Screen.height/1.6f, Screen.width/5, Screen.height/10), string.Empty + cancel_text, button)) {	
+			if (GUI.Button (new Rect (Screen.width/2.51f, Screen.height/1.6f, Screen.width/5, Screen.height/10), cancel_text, button)) {	
 				click.Play ();
 				optoins = false;
 			}
@@ -278,7 +278,7 @@ public class menu : MonoBehaviour {
 				upgrades = false;
 			}
 			//закрытие подменю "элементы"
-			if (GUI.Button (new Rect (Screen.width/2.51f, Screen.height/1.6f, Screen.width/5, Screen.height/10), string.Empty + cancel_text, button)) {	
+			if (GUI.Button (new Rect (Screen.width/2.51f, Screen.height/1.6f, Screen.width/5, Screen.height/10), cancel_text, button)) {	
 
 				click.Play ();
 				upgrades = false;
@@ -321,38 +321,38 @@ public class menu : MonoBehaviour {
 			if(index_purchase == 1){
 				//инфо обновления название информация на какой уровень запросить покупку
 				text_upgrades.fontSize = Screen.width/30;
-				GUI.Label (new Rect (Screen.width/3.5f, Screen.height/15, Screen.width/2.32f, Screen.height/2.4f),string.Empty + Duration_anchor, text_upgrades);
+				GUI.Label (new Rect (Screen.width/3.5f, Screen.height/15, Screen.width/2.32f, Screen.height/2.4f),Duration_anchor, text_upgrades);
 				text_upgrades.fontSize = Screen.width/35;
 				GUI.Label (new Rect (Screen.width/3.5f, Screen.height/8, Screen.width/2.32f, Screen.height/2.4f),buy_upgrades_anchor + "/5", text_upgrades);
-				GUI.Label (new Rect (Screen.width/3.32f, Screen.height/4, Screen.width/2.5f, Screen.height/2.4f),anchor_info + price_upgrades[index_purchase-1] + coin_text + string.Empty, text_upgrades);
+				GUI.Label (new Rect (Screen.width/3.32f, Screen.height/4, Screen.width/2.5f, Screen.height/2.4f),anchor_info + price_upgrades[index_purchase-1] + coin_text, text_upgrades);
 			}
 			if(index_purchase == 2){
 				//инфо обновления название информация на какой уровень запросить покупку
 				text_upgrades.fontSize = Screen.width/35;
-				GUI.Label (new Rect (Screen.width/3.5f, Screen.height/15, Screen.width/2.32f, Screen.height/2.4f),string.Empty + Duration_magnet, text_upgrades);
+				GUI.Label (new Rect (Screen.width/3.5f, Screen.height/15, Screen.width/2.32f, Screen.height/2.4f),Duration_magnet, text_upgrades);
 				text_upgrades.fontSize = Screen.width/35;
 				GUI.Label (new Rect (Screen.width/3.5f, Screen.height/8, Screen.width/2.32f, Screen.height/2.4f),buy_upgrades_magnet + "/5", text_upgrades);
-				GUI.Label (new Rect (Screen.width/3.32f, Screen.height/4, Screen.width/2.5f, Screen.height/2.4f),magnet_info + price_upgrades[index_purchase-1] + coin_text + string.Empty, text_upgrades);
+				GUI.Label (new Rect (Screen.width/3.32f, Screen.height/4, Screen.width/2.5f, Screen.height/2.4f),magnet_info + price_upgrades[index_purchase-1] + coin_text, text_upgrades);
 			}
 			if(index_purchase == 3){
 				//инфо обновления название информация на какой уровень запросить покупку
 				text_upgrades.fontSize = Screen.width/30;
-				GUI.Label (new Rect (Screen.width/3.5f, Screen.height/15, Screen.width/2.32f, Screen.height/2.4f),string.Empty + Smooth_motion, text_upgrades);
+				GUI.Label (new Rect (Screen.width/3.5f, Screen.height/15, Screen.width/2.32f, Screen.height/2.4f),Smooth_motion, text_upgrades);
 				text_upgrades.fontSize = Screen.width/35;
 				GUI.Label (new Rect (Screen.width/3.5f, Screen.height/8, Screen.width/2.32f, Screen.height/2.4f),buy_upgrades_motion + "/5", text_upgrades);
-				GUI.Label (new Rect (Screen.width/3.32f, Screen.height/4, Screen.width/2.5f, Screen.height/2.4f),motion_info + price_upgrades[index_purchase-1] + coin_text + string.Empty, text_upgrades);
+				GUI.Label (new Rect (Screen.width/3.32f, Screen.height/4, Screen.width/2.5f, Screen.height/2.4f),motion_info + price_upgrades[index_purchase-1] + coin_text, text_upgrades);
 			}
 			if(index_purchase == 4){
 				//инфо обновления название информация на какой уровень запросить покупку
 				text_upgrades.fontSize = Screen.width/30;
-				GUI.Label (new Rect (Screen.width/3.5f, Screen.height/15, Screen.width/2.32f, Screen.height/2.4f),string.Empty + Control, text_upgrades);
+				GUI.Label (new Rect (Screen.width/3.5f, Screen.height/15, Screen.width/2.32f, Screen.height/2.4f),Control, text_upgrades);
 				text_upgrades.fontSize = Screen.width/35;
 				GUI.Label (new Rect (Screen.width/3.5f, Screen.height/8, Screen.width/2.32f, Screen.height/2.4f),buy_upgrades_control + "/5", text_upgrades);
-				GUI.Label (new Rect (Screen.width/3.32f, Screen.height/4, Screen.width/2.5f, Screen.height/2.4f),control_info + price_upgrades[index_purchase-1] + coin_text + string.Empty, text_upgrades);
+				GUI.Label (new Rect (Screen.width/3.32f, Screen.height/4, Screen.width/2.5f, Screen.height/2.4f),control_info + price_upgrades[index_purchase-1] + coin_text, text_upgrades);
 			}
 			//покупка проверяет монеты если их хватает то покупка, пока уровень меньше 5
 			int level = new int[] {buy_upgrades_anchor, buy_upgrades_magnet, buy_upgrades_motion, buy_upgrades_control}[index_purchase-1];
-			if (GUI.Button (new Rect (Screen.width/3.5f, Screen.height/1.6f, Screen.width/5, Screen.height/10), string.Empty+buy_text, button) && player_coin >= price_upgrades[index_purchase-1] && level < 5) {	
+			if (GUI.Button (new Rect (Screen.width/3.5f, Screen.height/1.6f, Screen.width/5, Screen.height/10), buy_text, button) && player_coin >= price_upgrades[index_purchase-1] && level < 5) {	
 				
 				click.Play ();
 				PlayerPrefs.SetInt ("player_coin", player_coin-price_upgrades[index_purchase-1]);
@@ -363,7 +363,7 @@ public class menu : MonoBehaviour {
 				if(index_purchase == 4){PlayerPrefs.SetInt ("upgrades_control_" + id_ship, buy_upgrades_control+1);}
 			}
 			//отмена покупки
-			if (GUI.Button (new Rect (Screen.width/1.94f, Screen.height/1.6f, Screen.width/5, Screen.height/10), string.Empty+back_text, button)) {
+			if (GUI.Button (new Rect (Screen.width/1.94f, Screen.height/1.6f, Screen.width/5, Screen.height/10), back_text, button)) {
 				click.Play ();
 				buy_upgrades = false; 
 				upgrades = true;
@@ -376,22 +376,22 @@ public class menu : MonoBehaviour {
 			//отоюражаем в окне выбранный элемент
 			if(id_upgrades_info == 1){
 				text_upgrades.fontSize = Screen.width/35;
-				GUI.Label (new Rect (Screen.width/3.32f, Screen.height/5, Screen.width/2.5f, Screen.height/2.4f),string.Empty + anchor_i, text_upgrades);
+				GUI.Label (new Rect (Screen.width/3.32f, Screen.height/5, Screen.width/2.5f, Screen.height/2.4f),anchor_i, text_upgrades);
 			}
 			if(id_upgrades_info == 2){
 				text_upgrades.fontSize = Screen.width/35;
-				GUI.Label (new Rect (Screen.width/3.32f, Screen.height/5, Screen.width/2.5f, Screen.height/2.4f),string.Empty + magnet_i, text_upgrades);
+				GUI.Label (new Rect (Screen.width/3.32f, Screen.height/5, Screen.width/2.5f, Screen.height/2.4f),magnet_i, text_upgrades);
 			}
 			if(id_upgrades_info == 3){
 				text_upgrades.fontSize = Screen.width/35;
-				GUI.Label (new Rect (Screen.width/3.32f, Screen.height/5, Screen.width/2.5f, Screen.height/2.4f),string.Empty + motion_i, text_upgrades);
+				GUI.Label (new Rect (Screen.width/3.32f, Screen.height/5, Screen.width/2.5f, Screen.height/2.4f),motion_i, text_upgrades);
 			}
 			if(id_upgrades_info == 4){
 				text_upgrades.fontSize = Screen.width/35;
-				GUI.Label (new Rect (Screen.width/3.32f, Screen.height/5, Screen.width/2.5f, Screen.height/2.4f),string.Empty + control_i, text_upgrades);
+				GUI.Label (new Rect (Screen.width/3.32f, Screen.height/5, Screen.width/2.5f, Screen.height/2.4f),control_i, text_upgrades);
 			}
 			//определяем действие кнопки закрытия окна на возрат в меню элементы
-			if (GUI.Button (new Rect (Screen.width/2.51f, Screen.height/1.6f, Screen.width/5, Screen.height/10), string.Empty+back_text, button)) {	
+			if (GUI.Button (new Rect (Screen.width/2.51f, Screen.height/1.6f, Screen.width/5, Screen.height/10), back_text, button)) {	
 				
 				click.Play ();
 				upgrades_info = false;
@@ -450,7 +450,7 @@ public class menu : MonoBehaviour {
 		//если нажата кнопка выбора цены то покупка выводим на экран окно с ценой и информацию об выбрнном элемента
 		if (buyB) {
 			
-			GUI.Box (new Rect (Screen.width/3.5f, Screen.height/5, Screen.width/2.32f, Screen.height/2.4f), string.Empty + info_buy_text + price_shop[index_purchase-1] + coin_text, buy_box);
+			GUI.Box (new Rect (Screen.width/3.5f, Screen.height/5, Screen.width/2.32f, Screen.height/2.4f), info_buy_text + price_shop[index_purchase-1] + coin_text, buy_box);
 			
 			if(index_purchase == 1){
 				GUI.Box(new Rect(Screen.width/2.155f,Screen.height/3.5f,Screen.width/14,Screen.height/8.3f),string.Empty, icon_calm);
@@ -467,7 +467,7 @@ public class menu : MonoBehaviour {
 				GUI.Box(new Rect(Screen.width/2.155f,Screen.height/3.5f,Screen.width/14,Screen.height/8.3f),string.Empty, icon_key);
 			}
 			//проверка монет
-			if (GUI.Button (new Rect (Screen.width/3.5f, Screen.height/1.6f, Screen.width/5, Screen.height/10), string.Empty+buy_text, button) && player_coin >= price_shop[index_purchase-1]) {	
+			if (GUI.Button (new Rect (Screen.width/3.5f, Screen.height/1.6f, Screen.width/5, Screen.height/10), buy_text, button) && player_coin >= price_shop[index_purchase-1]) {	
 				
 				click.Play ();
 				buyB = false;
@@ -479,7 +479,7 @@ public class menu : MonoBehaviour {
 				if(index_purchase == 4){PlayerPrefs.SetInt ("key", key+1);}
 			}
 			//отмена покупки
-			if (GUI.Button (new Rect (Screen.width/1.94f, Screen.height/1.6f, Screen.width/5, Screen.height/10), string.Empty+cancel_text, button)) {
+			if (GUI.Button (new Rect (Screen.width/1.94f, Screen.height/1.6f, Screen.width/5, Screen.height/10), cancel_text, button)) {
 				click.Play ();
 				buyB = false;
 			}
@@ -580,7 +580,7 @@ public class menu : MonoBehaviour {
 			//сигнтабло с ценой
 			GUI.Box (new Rect(Screen.width/2.5f, Screen.height/4.5f, Screen.width/5, Screen.height/9), string.Empty + price_ship[id_ship-1], signboard);
 			//кнопка купить
-			if (GUI.Button (new Rect (Screen.width/2.28f, Screen.height/1.65f, Screen.width/8, Screen.height/10), string.Empty + buy_text, button_buy)) {	
+			if (GUI.Button (new Rect (Screen.width/2.28f, Screen.height/1.65f, Screen.width/8, Screen.height/10), buy_text, button_buy)) {	
 				
 				click.Play ();
 				buy_Ship = true;
@@ -591,9 +591,9 @@ public class menu : MonoBehaviour {
 			//фоновое окно
 			GUI.Box (new Rect (Screen.width/3.5f, Screen.height/5, Screen.width/2.32f, Screen.height/2.4f), string.Empty , buy_box);
 			//информация о покупке и сумма
-			GUI.Label (new Rect (Screen.width/3.32f, Screen.height/5, Screen.width/2.5f, Screen.height/2.4f),string.Empty + buy_a_ship_for + price_ship[id_ship-1] + coin_text, text_upgrades);
+			GUI.Label (new Rect (Screen.width/3.32f, Screen.height/5, Screen.width/2.5f, Screen.height/2.4f),buy_a_ship_for + price_ship[id_ship-1] + coin_text, text_upgrades);
 			//проверяем монеты если их хватает афигели кореблю изменить состояния
-			if (GUI.Button (new Rect (Screen.width/3.5f, Screen.height/1.6f, Screen.width/5, Screen.height/10), string.Empty+buy_text, button) && player_coin >= price_ship[id_ship-1]) {	
+			if (GUI.Button (new Rect (Screen.width/3.5f, Screen.height/1.6f, Screen.width/5, Screen.height/10), buy_text, button) && player_coin >= price_ship[id_ship-1]) {	
 				
 				click.Play ();
 				buy_Ship = false;
@@ -601,7 +601,7 @@ public class menu : MonoBehaviour {
 				PlayerPrefs.SetInt ("buy_ship_" + id_ship, 1);
 			}
 			//отмена покупки
-			if (GUI.Button (new Rect (Screen.width/1.94f, Screen.height/1.6f, Screen.width/5, Screen.height/10), string.Empty+cancel_text, button)) {
+			if (GUI.Button (new Rect (Screen.width/1.94f, Screen.height/1.6f, Screen.width/5, Screen.height/10), cancel_text, button)) {
 				click.Play ();
 				buy_Ship = false;
 			}

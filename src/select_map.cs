@@ -109,7 +109,7 @@ public class select_map : MonoBehaviour
 		text.fontSize = Screen.width/17;
 		text.alignment =TextAnchor.MiddleCenter;
 		text.normal.textColor = Color.white;
-		GUI.Label(new Rect(Screen.width*0.008f, Screen.height/12, Screen.width, Screen.height/6), "" + select_map_text, text);
+		GUI.Label(new Rect(Screen.width*0.008f, Screen.height/12, Screen.width, Screen.height/6), select_map_text, text);
 		
 		//||VK||
 		if(GUI.Button (new Rect(Screen.width*0.01f, 0, 
@@ -179,7 +179,7 @@ public class select_map : MonoBehaviour
 		{
 			GUI.Box (new Rect(Screen.width/2.3f, Screen.height/3.2f, Screen.width/8, Screen.height/4), "", lock_map);
 			GUI.Label(new Rect(Screen.width/2.9f, Screen.height/1.63f, Screen.width/3.2f, Screen.height/12), "" + price_buy_map[0] + coin_text, text);
-			if(GUI.Button (new Rect(Screen.width/2.51f, Screen.height/1.4f, Screen.width/5, Screen.height/11), "" + buy_text, button) && player_coin>=price_buy_map[0])
+			if(GUI.Button (new Rect(Screen.width/2.51f, Screen.height/1.4f, Screen.width/5, Screen.height/11), buy_text, button) && player_coin>=price_buy_map[0])
 			{
 				click.Play();
 				PlayerPrefs.SetInt("player_coin", player_coin-price_buy_map[0]);
@@ -194,7 +194,7 @@ public class select_map : MonoBehaviour
 		{
 			GUI.Box (new Rect(Screen.width/1.31f, Screen.height/3.2f, Screen.width/8, Screen.height/4), "", lock_map);
 			GUI.Label(new Rect(Screen.width/1.5f, Screen.height/1.63f, Screen.width/3.2f, Screen.height/12), "" + price_buy_map[1] + coin_text, text);
-			if(GUI.Button (new Rect(Screen.width/1.38f, Screen.height/1.4f, Screen.width/5, Screen.height/11), "" + buy_text, button) && player_coin>=price_buy_map[1])
+			if(GUI.Button (new Rect(Screen.width/1.38f, Screen.height/1.4f, Screen.width/5, Screen.height/11), buy_text, button) && player_coin>=price_buy_map[1])
 			{
 				click.Play();
 				PlayerPrefs.SetInt("player_coin", player_coin-price_buy_map[1]);
@@ -230,11 +230,11 @@ public class select_map : MonoBehaviour
 		//||START LOADING||
 		if(play)
 		{
-			GUI.Box (new Rect(0, 0, Screen.width, Screen.height), "" + loadin_text, black_phon);
+			GUI.Box (new Rect(0, 0, Screen.width, Screen.height), loadin_text, black_phon);
 			
 			text.fontSize = Screen.width/30;
 			text.normal.textColor = Color.yellow;
-			GUI.Label(new Rect(Screen.width*0.1f, Screen.height/1.5f, Screen.width/1.2f, Screen.height/4), "" + hint, text);
+			GUI.Label(new Rect(Screen.width*0.1f, Screen.height/1.5f, Screen.width/1.2f, Screen.height/4), hint, text);
 		}
 		
 		//||returning panel++++++++++++++++++++++++++
